@@ -1,0 +1,27 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Fake_fork : MonoBehaviour
+{
+	public Transform true_fork;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		float y = true_fork.localPosition.y;
+		Vector3 vector = this.transform.localPosition;
+		float num = vector.y = y;
+		Vector3 vector3 = this.transform.localPosition = vector;
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}

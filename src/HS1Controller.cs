@@ -1,0 +1,199 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class HS1Controller : MonoBehaviour
+{
+	public VarBufferScr bfcar1;
+	
+	private string secretKey;
+	
+	private string GETScoreUrl;
+	
+	private string highscoreUrl;
+	
+	private string ClearcoreUrl;
+	
+	private string addplayerUrl;
+	
+	private string loginUrl;
+	
+	private int score1;
+	
+	private string playName;
+	
+	private string myText;
+	
+	private string data1;
+	
+	private string data2;
+	
+	public HS1Controller()
+	{
+		secretKey = "YOUR_SECRET_KEY";
+		GETScoreUrl = "http://scores.example/unity/GETscore.php";
+		highscoreUrl = "http://scores.example/unity/score.php";
+		ClearcoreUrl = "http://scores.example/unity/Clear.php";
+		addplayerUrl = "http://scores.example/unity/addplayer.php";
+		loginUrl = "http://scores.example/unity/login.php";
+		score1 = 5;
+		playName = string.Empty;
+		myText = string.Empty;
+		data1 = "Enter Name";
+		data2 = "Enter Password";
+	}
+	
+	public virtual void Start()
+	{
+		if (PlayerPrefs.GetInt("Login") == 1)
+		{
+			bfcar1.LogedIn = true;
+			bfcar1.playerName1 = PlayerPrefs.GetString("playerName");
+			return;
+		}
+	}
+	
+	public virtual IEnumerator addplayer(string name, string password)
+	{
+		WWWForm playerForm = new WWWForm();
+		playerForm.AddField("playerName", name);
+		playerForm.AddField("password", password);
+		WWW request = new WWW(addplayerUrl, playerForm);
+		myText = "NewPlayer";
+		yield return request;
+		if (request.text == "OK")
+		{
+			bfcar1.LogedIn = true;
+			bfcar1.playerName1 = name;
+			myText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("New Player ", name), " has been created!");
+			StartCoroutine_Auto(getScores());
+			PlayerPrefs.SetString("playerName", name);
+			PlayerPrefs.SetInt("Login", 1);
+		}
+		else
+		{
+			myText = "Player already created";
+		}
+	}
+	
+	public virtual IEnumerator login(string name, string password)
+	{
+		WWWForm loginForm = new WWWForm();
+		loginForm.AddField("playerName", name);
+		loginForm.AddField("password", password);
+		WWW request = new WWW(loginUrl, loginForm);
+		myText = "Try to Login";
+		yield return request;
+		if (request.text == "keyx1")
+		{
+			bfcar1.LogedIn = true;
+			bfcar1.playerName1 = name;
+			myText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("You Logged In, ", name), "!");
+			StartCoroutine_Auto(getScores());
+			PlayerPrefs.SetString("playerName", name);
+			PlayerPrefs.SetInt("Login", 1);
+		}
+		if (request.text == "keyy2")
+		{
+			myText = "password incorrect!";
+		}
+		if (request.text == "keyz3")
+		{
+			myText = "Player not exist";
+		}
+	}
+	
+	public virtual IEnumerator postScore(string name, string difficultyx1, int score2)
+	{
+		WWWForm scoreForm = new WWWForm();
+		scoreForm.AddField("playerName", name);
+		scoreForm.AddField("difficulty", difficultyx1);
+		scoreForm.AddField("score", score2);
+		WWW request = new WWW(highscoreUrl, scoreForm);
+		myText = "Send Scores";
+		yield return request;
+		myText = "ok";
+		StartCoroutine_Auto(getScores());
+	}
+	
+	public virtual IEnumerator getScores()
+	{
+		myText = "Loading Scores";
+		WWW hs_get = new WWW(GETScoreUrl);
+		yield return hs_get;
+		myText = "ok";
+		myText = hs_get.text;
+	}
+	
+	public virtual IEnumerator ClearScores()
+	{
+		gameObject.guiText.text = "Clearing Scores";
+		WWW hs_get = new WWW(ClearcoreUrl);
+		yield return hs_get;
+		gameObject.guiText.text = "ok";
+	}
+	
+	public virtual void OnGUI()
+	{
+		bool flag = true;
+		if (bfcar1.finishtrig == 1)
+		{
+			if (!bfcar1.DisplayHiscores)
+			{
+				if (GUI.Button(new Rect(Screen.width * 0.5f - 75, (float)250, (float)150, (float)100), "ONLINE HISCORES"))
+				{
+					bfcar1.DisplayHiscores = true;
+					StartCoroutine_Auto(getScores());
+				}
+			}
+		}
+		if (bfcar1.DisplayHiscores == flag)
+		{
+			GUI.Box(new Rect(Screen.width * 0.5f - 100, Screen.height * 0.3f, (float)800, (float)400), myText);
+			if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.1f, (float)150, (float)50), "PUBLISH MY SCORE"))
+			{
+				if (bfcar1.LogedIn == flag)
+				{
+					StartCoroutine_Auto(postScore(bfcar1.playerName1, bfcar1.difficulty2, bfcar1.scorex1));
+				}
+				else
+				{
+					myText = "Please, Log In.";
+				}
+			}
+			if (!bfcar1.LogedIn)
+			{
+				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.25f, (float)100, (float)40), "Add Player"))
+				{
+					StartCoroutine_Auto(addplayer(data1, data2));
+				}
+				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 125, Screen.height * 0.25f, (float)100, (float)40), "Login"))
+				{
+					StartCoroutine_Auto(login(data1, data2));
+				}
+				data1 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, (float)250, (float)30), data1, 16);
+				data2 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.2f, (float)250, (float)30), data2, 16);
+			}
+			if (bfcar1.LogedIn == flag)
+			{
+				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 285, Screen.height * 0.16f, (float)100, (float)40), "Log Out"))
+				{
+					bfcar1.LogedIn = false;
+					PlayerPrefs.SetString("playerName", string.Empty);
+					PlayerPrefs.SetInt("Login", 0);
+				}
+				GUI.skin.box.alignment = TextAnchor.MiddleCenter;
+				GUI.Box(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, (float)250, (float)40), RuntimeServices.op_Addition(RuntimeServices.op_Addition("You Logged As ", bfcar1.playerName1), "."));
+				GUI.skin.box.alignment = TextAnchor.UpperCenter;
+			}
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,31 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class Test_torque : MonoBehaviour
+{
+	public Rigidbody body;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+		if (Input.GetKeyUp("k"))
+		{
+			body.AddRelativeTorque((float)-2000, (float)0, (float)0);
+		}
+		if (Input.GetKeyUp("l"))
+		{
+			body.AddRelativeTorque((float)2000, (float)0, (float)0);
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}

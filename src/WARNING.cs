@@ -1,0 +1,40 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class WARNING : MonoBehaviour
+{
+	public bool display1;
+	
+	public virtual void Start()
+	{
+	}
+	
+	public virtual void Update()
+	{
+	}
+	
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (other.name == "Cube_board")
+		{
+			display1 = true;
+		}
+	}
+	
+	public virtual void OnGUI()
+	{
+		bool flag = true;
+		if (display1 == flag)
+		{
+			GUI.Box(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f, (float)200, (float)40), "DON'T DO it, Man!");
+		}
+	}
+	
+	public virtual void Main()
+	{
+	}
+	
+}
