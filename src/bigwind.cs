@@ -16,8 +16,7 @@ public class bigwind : MonoBehaviour
     {
         // The volume grows with the cube of speed; at 50 units/s it is 125000 × 0.000002 = 0.25.
         vol1 = carbody.velocity.magnitude * carbody.velocity.magnitude * carbody.velocity.magnitude * 0.000002f;
-     // The result of this Clamp is discarded, so vol1 itself is not limited.
-     Mathf.Clamp(vol1,0,1);
+     vol1 = Mathf.Clamp(vol1,0,1);
         audio.volume = vol1;
         audio.pitch = (vol1) * 2 + 0.2f;
     }

@@ -23,7 +23,7 @@ public class bigwind2 : MonoBehaviour
             vollock += Time.deltaTime;
         if (!(vollock <= 1))
             vol1 = carbody.velocity.magnitude * carbody.velocity.magnitude * 0.02f;
-        Mathf.Clamp(vol1,0,4);
+        vol1 = Mathf.Clamp(vol1,0,4);
        // minvol1 is added only when vol1 is above 0.001, so the sound goes fully silent near rest.
        if (!(vol1 <= 0.001f))
             audio.volume = vol1 * volume1 + minvol1;

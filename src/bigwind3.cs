@@ -22,7 +22,7 @@ public class bigwind3 : MonoBehaviour
         // During the first second vol1 stays 0, so the volume is 0 and the pitch is 0.5.
         if (!(vollock <= 1))
             vol1 = carbody.velocity.magnitude * carbody.velocity.magnitude * 0.02f;
-        Mathf.Clamp(vol1,0,4);
+        vol1 = Mathf.Clamp(vol1,0,4);
         audio.volume = vol1 * volume1;
         // Unlike bigwind2, the pitch here has no cap; at vol1 = 0.5 it is 7.5 × pitch1 + 0.5.
         audio.pitch = vol1 * 60/4 * pitch1 + 0.5f;

@@ -16,8 +16,7 @@ public class clothwind : MonoBehaviour
     {
         // The volume follows the cube of speed, as in bigwind, but the pitch range is gentler.
         vol1 = carbody.velocity.magnitude * carbody.velocity.magnitude * carbody.velocity.magnitude * 0.000002f;
-        // The Clamp return value is unused.
-        Mathf.Clamp(vol1,0,1);
+        vol1 = Mathf.Clamp(vol1,0,1);
         audio.volume = vol1;
         audio.pitch = (vol1) * 0.7f +0.5f;
     }
