@@ -33,21 +33,18 @@ public class ScrPlay : MonoBehaviour
 	
 	public int half_real1;
 	
-	private string savefile;
-	
 	public ScrPlay()
 	{
 		state1 = new ScrPlayState();
 		state1.crashpos = 99999;
-		savefile = "ScrPlay.sav";
 	}
 	
 	public virtual void Start()
 	{
 		// The last run's state; state2 stays null when there is no save file.
-		if (File.Exists(savefile))
+		if (File.Exists("ScrPlay.sav"))
 		{
-			string[] values = File.ReadAllLines(savefile);
+			string[] values = File.ReadAllLines("ScrPlay.sav");
 			state2 = new ScrPlayState();
 			state2.spownpos = int.Parse(values[0]);
 			state2.finishtime = int.Parse(values[1]);
@@ -65,11 +62,7 @@ public class ScrPlay : MonoBehaviour
 	
 	public virtual void OnDestroy()
 	{
-		File.WriteAllLines(savefile, new string[] { state1.spownpos.ToString(), state1.finishtime.ToString(), state1.crashpos.ToString() });
-	}
-	
-	public virtual void Main()
-	{
+		File.WriteAllLines("ScrPlay.sav", new string[] { state1.spownpos.ToString(), state1.finishtime.ToString(), state1.crashpos.ToString() });
 	}
 	
 }

@@ -17,8 +17,4 @@ public class collision_play : MonoBehaviour
 		gr = 0;
 	}
 	
-	public virtual void Main()
-	{
-	}
-	
 }
