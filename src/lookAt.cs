@@ -20,22 +20,21 @@ public class lookAt : MonoBehaviour
         // rate.
         var acq2 = 4*Time.deltaTime;
         aaa.fieldOfView =  aaa.fieldOfView + aaafovplus;
-        // Treats a speed within 0.01 of zero as stopped, so the easing toward zero cannot keep
-        // flipping sign around it.
+        // Treats a speed within 0.01 of zero as stopped.
         if(!(aaafovplus <= -0.01f) && !(aaafovplus >= 0.01f))
             aaafovplus = 0;
         // Holding the right button widens the view, up to 125; holding the left narrows it, down
-        // to 30. With neither held, the speed eases back toward zero.
+        // to 30. With neither held, the speed eases back toward zero and stops there.
         if(Input.GetMouseButton(1) && !(aaa.fieldOfView >= 125))
             aaafovplus += acq2;
         else if(Input.GetMouseButton(0) && !(aaa.fieldOfView <= 30))
             aaafovplus -= acq2;
         else
             if(!(aaafovplus <=0))
-                aaafovplus -= acq2;
+                aaafovplus = Mathf.Clamp(aaafovplus - acq2, 0, 2);
             else
                 if(!(aaafovplus >= 0))
-                    aaafovplus += acq2;
+                    aaafovplus = Mathf.Clamp(aaafovplus + acq2, -2, 0);
         // Keeps the speed within ±2 degrees per frame, and the field of view within 15 to 140.
         aaafovplus = Mathf.Clamp(aaafovplus,-2,2);
         aaa.fieldOfView = Mathf.Clamp(aaa.fieldOfView,15,140);

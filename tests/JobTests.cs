@@ -85,6 +85,17 @@ public class JobTests : Scene
 		Input.Hold("mouse 0");
 		Frames(300);
 		Assert.InRange(camera.fieldOfView, 15, 30);
+		// A zoom speed that the step does not divide, once released, settles instead of flipping sign.
+		Input.Release("mouse 0");
+		Input.Hold("mouse 1");
+		Frames(1);
+		Input.Release("mouse 1");
+		Time.deltaTime = 0.03f;
+		Frames(10);
+		float fieldOfView = camera.fieldOfView;
+		Frames(2);
+		Time.deltaTime = 0.02f;
+		Assert.Equal(fieldOfView, camera.fieldOfView);
 	}
 
 	[Fact]
