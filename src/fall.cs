@@ -29,7 +29,8 @@ public class fall : MonoBehaviour
         if(!audio.isPlaying)
         {
             audio.pitch =  UnityEngine.Random.Range(0.25f, 3);
-        audio.PlayOneShot (GetAudio(),1);
+        audio.clip = GetAudio();
+        audio.Play();
         }
 
     }

@@ -33,7 +33,8 @@ public class grasszone : MonoBehaviour
         // The volume follows the speed of the body that entered: 50 units/s or more gives the full
         // volume1.
         audio.volume = Mathf.Clamp(other.rigidbody.velocity.magnitude * 0.02f, 0, 1)* volume1;
-        audio.PlayOneShot (GetAudio(), 1);
+        audio.clip = GetAudio();
+        audio.Play();
         pl1 = true;
         }
 

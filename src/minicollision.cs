@@ -31,7 +31,8 @@ public class minicollision : MonoBehaviour
             // With volvar1 = 0.3 the volume is random between 0.7 and 1.
             audio.volume = UnityEngine.Random.Range(1 - volvar1, 1);
             audio.pitch =  UnityEngine.Random.Range(0.55f, 3);
-        audio.PlayOneShot (GetAudio(),1);
+        audio.clip = GetAudio();
+        audio.Play();
         trig1 = true;
         }
     }

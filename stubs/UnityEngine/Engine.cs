@@ -181,9 +181,8 @@ namespace UnityEngine
 
 		private bool playing;
 
-		private float oneShotLeft;
-
-		public bool isPlaying => playing || oneShotLeft > 0;
+		// As in the engine, only what Play started counts.
+		public bool isPlaying => playing;
 
 		public void Play()
 		{
@@ -196,14 +195,8 @@ namespace UnityEngine
 			time = 0;
 		}
 
-		public void PlayOneShot(AudioClip clip, float volumeScale)
-		{
-			oneShotLeft = clip.length;
-		}
-
 		internal void Advance(float seconds)
 		{
-			oneShotLeft -= seconds;
 			if (playing)
 			{
 				time += seconds;
