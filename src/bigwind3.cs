@@ -24,7 +24,8 @@ public class bigwind3 : MonoBehaviour
             vol1 = carbody.velocity.magnitude * carbody.velocity.magnitude * 0.02f;
         vol1 = Mathf.Clamp(vol1,0,4);
         audio.volume = vol1 * volume1;
-        // Unlike bigwind2, the pitch here has no cap; at vol1 = 0.5 it is 7.5 × pitch1 + 0.5.
+        // Unlike bigwind2, the pitch is capped only through vol1, at 60 × pitch1 + 0.5; at vol1 = 0.5
+        // it is 7.5 × pitch1 + 0.5.
         audio.pitch = vol1 * 60/4 * pitch1 + 0.5f;
 
     }
