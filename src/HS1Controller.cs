@@ -35,11 +35,11 @@ public class HS1Controller : MonoBehaviour
 	public HS1Controller()
 	{
 		secretKey = "YOUR_SECRET_KEY";
-		GETScoreUrl = "http://scores.example/unity/GETscore.php";
-		highscoreUrl = "http://scores.example/unity/score.php";
-		ClearcoreUrl = "http://scores.example/unity/Clear.php";
-		addplayerUrl = "http://scores.example/unity/addplayer.php";
-		loginUrl = "http://scores.example/unity/login.php";
+		GETScoreUrl = "https://scores.example/unity/GETscore.php";
+		highscoreUrl = "https://scores.example/unity/score.php";
+		ClearcoreUrl = "https://scores.example/unity/Clear.php";
+		addplayerUrl = "https://scores.example/unity/addplayer.php";
+		loginUrl = "https://scores.example/unity/login.php";
 		score1 = 5;
 		playName = string.Empty;
 		myText = string.Empty;
@@ -73,6 +73,10 @@ public class HS1Controller : MonoBehaviour
 			StartCoroutine_Auto(getScores());
 			PlayerPrefs.SetString("playerName", name);
 			PlayerPrefs.SetInt("Login", 1);
+		}
+		else if (!string.IsNullOrEmpty(request.error))
+		{
+			myText = request.error;
 		}
 		else
 		{
@@ -116,6 +120,11 @@ public class HS1Controller : MonoBehaviour
 		WWW request = new WWW(highscoreUrl, scoreForm);
 		myText = "Send Scores";
 		yield return request;
+		if (!string.IsNullOrEmpty(request.error))
+		{
+			myText = request.error;
+			yield break;
+		}
 		myText = "ok";
 		StartCoroutine_Auto(getScores());
 	}
@@ -126,7 +135,7 @@ public class HS1Controller : MonoBehaviour
 		WWW hs_get = new WWW(GETScoreUrl);
 		yield return hs_get;
 		myText = "ok";
-		myText = hs_get.text;
+		myText = string.IsNullOrEmpty(hs_get.error) ? hs_get.text : hs_get.error;
 	}
 	
 	public virtual IEnumerator ClearScores()
@@ -134,7 +143,7 @@ public class HS1Controller : MonoBehaviour
 		gameObject.guiText.text = "Clearing Scores";
 		WWW hs_get = new WWW(ClearcoreUrl);
 		yield return hs_get;
-		gameObject.guiText.text = "ok";
+		gameObject.guiText.text = string.IsNullOrEmpty(hs_get.error) ? "ok" : hs_get.error;
 	}
 	
 	public virtual void OnGUI()

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -5,7 +6,8 @@ using Microsoft.AspNetCore.Builder;
 using UnityEngine;
 using Xunit;
 
-// The game's fixed URLs reach the stand-in scores server, started here on a loopback port, as a proxy.
+// The game's fixed URLs reach the stand-in scores server, started here on a loopback port, as a proxy,
+// which answers as scores.example with the certificate it wrote.
 public class ScoresTests : Scene
 {
 	private WebApplication server = ScoreServer.Create(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
@@ -15,7 +17,8 @@ public class ScoresTests : Scene
 	public ScoresTests()
 	{
 		server.StartAsync().Wait();
-		HttpClient.DefaultProxy = new WebProxy(server.Urls.First());
+		HttpClient.DefaultProxy = new WebProxy(new Uri(server.Urls.First()).Authority);
+		Environment.SetEnvironmentVariable("SSL_CERT_FILE", "scores.example.pem");
 	}
 
 	public override void Dispose()

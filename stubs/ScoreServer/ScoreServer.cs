@@ -1,8 +1,19 @@
 // Stand-in for the game's online scores server (not the real one): players and scores are kept
-// in memory while it runs. Reached through http_proxy, it answers the game's absolute URLs.
+// in memory while it runs. Reached through https_proxy, it opens the tunnel itself and answers the
+// game's https://scores.example URLs with a certificate made at each start, whose public part it
+// writes to scores.example.pem for SSL_CERT_FILE. Plain requests are refused.
+using System;
+using System.Buffers;
 using System.Collections.Generic;
+using System.IO;
+using System.IO.Pipelines;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Connections;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 
 public static class ScoreServer
@@ -16,7 +27,19 @@ public static class ScoreServer
 	{
 		Dictionary<string, string> passwords = new Dictionary<string, string>();
 		List<(string name, string difficulty, int score)> scores = new List<(string, string, int)>();
-		WebApplication app = WebApplication.Create(args);
+		CertificateRequest certificateRequest = new CertificateRequest("CN=scores.example", ECDsa.Create(ECCurve.NamedCurves.nistP256), HashAlgorithmName.SHA256);
+		SubjectAlternativeNameBuilder names = new SubjectAlternativeNameBuilder();
+		names.AddDnsName("scores.example");
+		certificateRequest.CertificateExtensions.Add(names.Build());
+		X509Certificate2 certificate = certificateRequest.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
+		File.WriteAllText("scores.example.pem", certificate.ExportCertificatePem());
+		WebApplicationBuilder builder = WebApplication.CreateBuilder(args);
+		builder.WebHost.ConfigureKestrel(kestrel => kestrel.ConfigureEndpointDefaults(listen =>
+		{
+			listen.Use(next => connection => Tunnel(connection, next));
+			listen.UseHttps(certificate);
+		}));
+		WebApplication app = builder.Build();
 		app.MapPost("/unity/addplayer.php", (HttpRequest request) =>
 		{
 			lock (passwords)
@@ -59,5 +82,33 @@ public static class ScoreServer
 			return "OK";
 		});
 		return app;
+	}
+
+	// Reads the proxy request that opens each connection; only CONNECT is answered, and TLS follows.
+	private static async Task Tunnel(ConnectionContext connection, ConnectionDelegate next)
+	{
+		PipeReader input = connection.Transport.Input;
+		while (true)
+		{
+			ReadResult read = await input.ReadAsync();
+			SequenceReader<byte> reader = new SequenceReader<byte>(read.Buffer);
+			if (reader.TryReadTo(out ReadOnlySequence<byte> head, "\r\n\r\n"u8))
+			{
+				bool connect = head.FirstSpan.StartsWith("CONNECT "u8);
+				input.AdvanceTo(reader.Position);
+				if (!connect)
+				{
+					return;
+				}
+				break;
+			}
+			input.AdvanceTo(read.Buffer.Start, read.Buffer.End);
+			if (read.IsCompleted)
+			{
+				return;
+			}
+		}
+		await connection.Transport.Output.WriteAsync("HTTP/1.1 200 Connection Established\r\n\r\n"u8.ToArray());
+		await next(connection);
 	}
 }

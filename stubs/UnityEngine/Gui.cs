@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Security.Cryptography.X509Certificates;
 
 namespace UnityEngine
 {
@@ -124,10 +125,14 @@ namespace UnityEngine
 		}
 	}
 
-	// The request is made at once, through HttpClient's default proxy handling (http_proxy).
+	// The request is made at once, through HttpClient's default proxy handling (http_proxy, https_proxy).
+	// Where SSL_CERT_FILE is set, its certificates are the only trusted roots, read at each request.
 	public class WWW
 	{
 		public string text = string.Empty;
+
+		// Null unless the request failed or the answer is an HTTP error.
+		public string error;
 
 		public WWW(string url) : this(url, null)
 		{
@@ -137,13 +142,25 @@ namespace UnityEngine
 		{
 			try
 			{
-				using HttpClient client = new HttpClient();
+				SocketsHttpHandler handler = new SocketsHttpHandler();
+				string roots = Environment.GetEnvironmentVariable("SSL_CERT_FILE");
+				if (roots != null)
+				{
+					handler.SslOptions.CertificateChainPolicy = new X509ChainPolicy { TrustMode = X509ChainTrustMode.CustomRootTrust };
+					handler.SslOptions.CertificateChainPolicy.CustomTrustStore.ImportFromPemFile(roots);
+				}
+				using HttpClient client = new HttpClient(handler);
 				HttpResponseMessage answer = form == null ? client.GetAsync(url).Result : client.PostAsync(url, new FormUrlEncodedContent(form.fields)).Result;
 				text = answer.Content.ReadAsStringAsync().Result;
+				if (!answer.IsSuccessStatusCode)
+				{
+					error = (int)answer.StatusCode + " " + answer.ReasonPhrase;
+				}
 			}
-			catch (Exception)
+			catch (Exception e)
 			{
 				// A request that cannot be made leaves text empty, as the engine does.
+				error = e.GetBaseException().Message;
 			}
 		}
 	}
