@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class HS1Controller : MonoBehaviour
@@ -69,7 +67,7 @@ public class HS1Controller : MonoBehaviour
 		{
 			bfcar1.LogedIn = true;
 			bfcar1.playerName1 = name;
-			myText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("New Player ", name), " has been created!");
+			myText = "New Player " + name + " has been created!";
 			StartCoroutine_Auto(getScores());
 			PlayerPrefs.SetString("playerName", name);
 			PlayerPrefs.SetInt("Login", 1);
@@ -96,7 +94,7 @@ public class HS1Controller : MonoBehaviour
 		{
 			bfcar1.LogedIn = true;
 			bfcar1.playerName1 = name;
-			myText = RuntimeServices.op_Addition(RuntimeServices.op_Addition("You Logged In, ", name), "!");
+			myText = "You Logged In, " + name + "!";
 			StartCoroutine_Auto(getScores());
 			PlayerPrefs.SetString("playerName", name);
 			PlayerPrefs.SetInt("Login", 1);
@@ -196,7 +194,7 @@ public class HS1Controller : MonoBehaviour
 					PlayerPrefs.SetInt("Login", 0);
 				}
 				GUI.skin.box.alignment = TextAnchor.MiddleCenter;
-				GUI.Box(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, (float)250, (float)40), RuntimeServices.op_Addition(RuntimeServices.op_Addition("You Logged As ", bfcar1.playerName1), "."));
+				GUI.Box(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, (float)250, (float)40), "You Logged As " + bfcar1.playerName1 + ".");
 				GUI.skin.box.alignment = TextAnchor.UpperCenter;
 			}
 		}

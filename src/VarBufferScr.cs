@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class VarBufferScr : MonoBehaviour
@@ -98,7 +96,7 @@ public class VarBufferScr : MonoBehaviour
 	public virtual void Update()
 	{
 		bool flag = true;
-		if (!RuntimeServices.EqualityOperator(vb1.state2, null))
+		if (vb1.state2 != null)
 		{
 			if (vb1.loaded11 == flag)
 			{
