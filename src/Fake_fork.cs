@@ -12,10 +12,9 @@ public class Fake_fork : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		float y = true_fork.localPosition.y;
 		Vector3 vector = this.transform.localPosition;
-		float num = vector.y = y;
-		Vector3 vector3 = this.transform.localPosition = vector;
+		vector.y = true_fork.localPosition.y;
+		this.transform.localPosition = vector;
 	}
 	
 	public virtual void Main()

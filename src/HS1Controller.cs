@@ -132,7 +132,6 @@ public class HS1Controller : MonoBehaviour
 		myText = "Loading Scores";
 		WWW hs_get = new WWW(GETScoreUrl);
 		yield return hs_get;
-		myText = "ok";
 		myText = string.IsNullOrEmpty(hs_get.error) ? hs_get.text : hs_get.error;
 	}
 	
@@ -146,24 +145,23 @@ public class HS1Controller : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		if (bfcar1.finishtrig == 1)
 		{
 			if (!bfcar1.DisplayHiscores)
 			{
-				if (GUI.Button(new Rect(Screen.width * 0.5f - 75, (float)250, (float)150, (float)100), "ONLINE HISCORES"))
+				if (GUI.Button(new Rect(Screen.width * 0.5f - 75, 250, 150, 100), "ONLINE HISCORES"))
 				{
 					bfcar1.DisplayHiscores = true;
 					StartCoroutine_Auto(getScores());
 				}
 			}
 		}
-		if (bfcar1.DisplayHiscores == flag)
+		if (bfcar1.DisplayHiscores)
 		{
-			GUI.Box(new Rect(Screen.width * 0.5f - 100, Screen.height * 0.3f, (float)800, (float)400), myText);
-			if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.1f, (float)150, (float)50), "PUBLISH MY SCORE"))
+			GUI.Box(new Rect(Screen.width * 0.5f - 100, Screen.height * 0.3f, 800, 400), myText);
+			if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.1f, 150, 50), "PUBLISH MY SCORE"))
 			{
-				if (bfcar1.LogedIn == flag)
+				if (bfcar1.LogedIn)
 				{
 					StartCoroutine_Auto(postScore(bfcar1.playerName1, bfcar1.difficulty2, bfcar1.scorex1));
 				}
@@ -174,27 +172,27 @@ public class HS1Controller : MonoBehaviour
 			}
 			if (!bfcar1.LogedIn)
 			{
-				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.25f, (float)100, (float)40), "Add Player"))
+				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.25f, 100, 40), "Add Player"))
 				{
 					StartCoroutine_Auto(addplayer(data1, data2));
 				}
-				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 125, Screen.height * 0.25f, (float)100, (float)40), "Login"))
+				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 125, Screen.height * 0.25f, 100, 40), "Login"))
 				{
 					StartCoroutine_Auto(login(data1, data2));
 				}
-				data1 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, (float)250, (float)30), data1, 16);
-				data2 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.2f, (float)250, (float)30), data2, 16);
+				data1 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, 250, 30), data1, 16);
+				data2 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.2f, 250, 30), data2, 16);
 			}
-			if (bfcar1.LogedIn == flag)
+			if (bfcar1.LogedIn)
 			{
-				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 285, Screen.height * 0.16f, (float)100, (float)40), "Log Out"))
+				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 285, Screen.height * 0.16f, 100, 40), "Log Out"))
 				{
 					bfcar1.LogedIn = false;
 					PlayerPrefs.SetString("playerName", string.Empty);
 					PlayerPrefs.SetInt("Login", 0);
 				}
 				GUI.skin.box.alignment = TextAnchor.MiddleCenter;
-				GUI.Box(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, (float)250, (float)40), "You Logged As " + bfcar1.playerName1 + ".");
+				GUI.Box(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, 250, 40), "You Logged As " + bfcar1.playerName1 + ".");
 				GUI.skin.box.alignment = TextAnchor.UpperCenter;
 			}
 		}

@@ -14,11 +14,11 @@ public class Test_torque : MonoBehaviour
 	{
 		if (Input.GetKeyUp("k"))
 		{
-			body.AddRelativeTorque((float)-2000, (float)0, (float)0);
+			body.AddRelativeTorque(-2000, 0, 0);
 		}
 		if (Input.GetKeyUp("l"))
 		{
-			body.AddRelativeTorque((float)2000, (float)0, (float)0);
+			body.AddRelativeTorque(2000, 0, 0);
 		}
 	}
 	

@@ -95,10 +95,9 @@ public class VarBufferScr : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (vb1.state2 != null)
 		{
-			if (vb1.loaded11 == flag)
+			if (vb1.loaded11)
 			{
 				loaded1 = vb1.loaded1;
 				oldspownpos1 = vb1.state2.spownpos;

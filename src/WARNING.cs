@@ -24,10 +24,9 @@ public class WARNING : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool flag = true;
-		if (display1 == flag)
+		if (display1)
 		{
-			GUI.Box(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f, (float)200, (float)40), "DON'T DO it, Man!");
+			GUI.Box(new Rect(Screen.width * 0.5f - 200, Screen.height * 0.5f, 200, 40), "DON'T DO it, Man!");
 		}
 	}
 	
