@@ -13,9 +13,9 @@ public class lookAt_maincam : MonoBehaviour
 
     public void Update()
     {
-       var q1 = Quaternion.LookRotation(target.position - transform.position);
+       var targetRotation = Quaternion.LookRotation(target.position - transform.position);
         // Each frame turns part of the way toward the target; a higher smoth1 turns faster.
-        transform.rotation = Quaternion.Slerp(transform.rotation, q1, Time.deltaTime * smoth1); 
+        transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, Time.deltaTime * smoth1); 
     }
 
     public void Main()
