@@ -14,7 +14,7 @@ public class HS1Controller : MonoBehaviour
 	
 	private string highscoreUrl;
 	
-	private string ClearcoreUrl;
+	private string ClearScoreUrl;
 	
 	private string addplayerUrl;
 	
@@ -26,23 +26,23 @@ public class HS1Controller : MonoBehaviour
 	
 	private string myText;
 	
-	private string data1;
+	private string nameInput;
 	
-	private string data2;
+	private string passwordInput;
 	
 	public HS1Controller()
 	{
 		secretKey = "YOUR_SECRET_KEY";
 		GETScoreUrl = "https://scores.example/unity/GETscore.php";
 		highscoreUrl = "https://scores.example/unity/score.php";
-		ClearcoreUrl = "https://scores.example/unity/Clear.php";
+		ClearScoreUrl = "https://scores.example/unity/Clear.php";
 		addplayerUrl = "https://scores.example/unity/addplayer.php";
 		loginUrl = "https://scores.example/unity/login.php";
 		score1 = 5;
 		playName = string.Empty;
 		myText = string.Empty;
-		data1 = "Enter Name";
-		data2 = "Enter Password";
+		nameInput = "Enter Name";
+		passwordInput = "Enter Password";
 	}
 	
 	public virtual void Start()
@@ -109,12 +109,12 @@ public class HS1Controller : MonoBehaviour
 		}
 	}
 	
-	public virtual IEnumerator postScore(string name, string difficultyx1, int score2)
+	public virtual IEnumerator postScore(string name, string difficulty, int score)
 	{
 		WWWForm scoreForm = new WWWForm();
 		scoreForm.AddField("playerName", name);
-		scoreForm.AddField("difficulty", difficultyx1);
-		scoreForm.AddField("score", score2);
+		scoreForm.AddField("difficulty", difficulty);
+		scoreForm.AddField("score", score);
 		WWW request = new WWW(highscoreUrl, scoreForm);
 		myText = "Send Scores";
 		yield return request;
@@ -138,7 +138,7 @@ public class HS1Controller : MonoBehaviour
 	public virtual IEnumerator ClearScores()
 	{
 		gameObject.guiText.text = "Clearing Scores";
-		WWW hs_get = new WWW(ClearcoreUrl);
+		WWW hs_get = new WWW(ClearScoreUrl);
 		yield return hs_get;
 		gameObject.guiText.text = string.IsNullOrEmpty(hs_get.error) ? "ok" : hs_get.error;
 	}
@@ -174,14 +174,14 @@ public class HS1Controller : MonoBehaviour
 			{
 				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.25f, 100, 40), "Add Player"))
 				{
-					StartCoroutine_Auto(addplayer(data1, data2));
+					StartCoroutine_Auto(addplayer(nameInput, passwordInput));
 				}
 				if (GUI.Button(new Rect(Screen.width * 0.5f + 100 + 125, Screen.height * 0.25f, 100, 40), "Login"))
 				{
-					StartCoroutine_Auto(login(data1, data2));
+					StartCoroutine_Auto(login(nameInput, passwordInput));
 				}
-				data1 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, 250, 30), data1, 16);
-				data2 = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.2f, 250, 30), data2, 16);
+				nameInput = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.16f, 250, 30), nameInput, 16);
+				passwordInput = GUI.TextField(new Rect(Screen.width * 0.5f + 100 + 25, Screen.height * 0.2f, 250, 30), passwordInput, 16);
 			}
 			if (bfcar1.LogedIn)
 			{
